@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CharacterIK : MonoBehaviour
+{
+    public int LevelNo;
+    public bool isActiveIK;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour
+{
+    public enum SoundState { FOOTBALL, WATERLEAK }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HandPosition : MonoBehaviour
+{
+    public Transform RightHand;
+}

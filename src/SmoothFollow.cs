@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the camera LerpDistance behind its target and height above it, looking at it.
+/// LerpDistance eases toward TargetDistance.
+/// </summary>
+public class SmoothFollow : MonoBehaviour
+{
+    public Transform target;
+    public float LerpDistance = 3.5f;
+    public float TargetDistance = 3.5f;
+    public float height = 0.6f;
+    public float lerpSpeed = 2f;
+
+    void LateUpdate()
+    {
+        if (!target)
+        {
+            return;
+        }
+        LerpDistance += (TargetDistance - LerpDistance) * System.Math.Min(1f, Time.deltaTime * lerpSpeed);
+        transform.position = target.position - target.forward * LerpDistance + Vector3.up * height;
+        transform.LookAt(target);
+    }
+}
