@@ -43,8 +43,10 @@ public class FootballTests : SceneTest
         Begin();
         Assert.Same(kick.camTarget, follow.target);
         Assert.False(player.activeSelf);
+        Assert.True(tutorial.KickTutorial.activeSelf);
 
         Swipe(100, 100);
+        Assert.False(tutorial.KickTutorial.activeSelf);
         Assert.Equal(290, ball.transform.eulerAngles.y, 2);
         Assert.True(keeper.GetBool("MoveR"));
         Assert.Single(sound.Source.played);
@@ -102,7 +104,9 @@ public class FootballTests : SceneTest
         Assert.False(shooter.GetBool("Kick"));
         UnityHost.Run(0.1f);
         Assert.True(shooter.GetBool("Kick"));
+        Assert.True(tutorial.DefendTutorial.activeSelf);
         Swipe(100, 0);
+        Assert.False(tutorial.DefendTutorial.activeSelf);
         Assert.True(dive.GetBool("MoveR"));
         UnityHost.Run(1);
         Assert.Equal(movePoints[1].position, keeper.transform.position);

@@ -24,12 +24,6 @@ public class OutdoorTests : SceneTest
         return task;
     }
 
-    // The dad walks to the next point; the host reports his arrival.
-    void Walk()
-    {
-        UnityHost.Run(1.1f);
-    }
-
     [Fact]
     public void SeedsArePlantedAtEachPointThenTheTaskCompletes()
     {
@@ -48,13 +42,16 @@ public class OutdoorTests : SceneTest
         seeds.PlantSeeds();
         Assert.Same(seeds.plantingCam, follow.target);
         Assert.True(player.GetComponent<PlayerController>().isBusy);
-        Walk();
-        Assert.Equal(points[0].position, dad.transform.position);
+        UnityHost.Run(0.5f);
         seeds.DadReached();
+        Vector3 planted = dad.transform.position;
+        UnityHost.Run(0.5f);
+        Assert.Equal(planted, dad.transform.position);
+        Assert.NotEqual(At(0, 0, 0), planted);
         Assert.True(dad.GetComponent<Animator>().GetBool("Plant"));
         Assert.False(dad.GetComponent<Animator>().GetBool("Walk"));
         seeds.Seedingdone();
-        Walk();
+        UnityHost.Run(1.5f);
         Assert.Equal(points[1].position, dad.transform.position);
         seeds.DadReached();
         seeds.Seedingdone();
@@ -84,7 +81,7 @@ public class OutdoorTests : SceneTest
 
         water.WateringCan();
         Assert.True(water.waterCam.activeSelf);
-        Walk();
+        UnityHost.Run(1.1f);
         water.DadReached();
         Assert.True(dad.GetComponent<CharacterIK>().isActiveIK);
         Assert.True(sound.Source.isPlaying);
@@ -93,7 +90,7 @@ public class OutdoorTests : SceneTest
         water.WateringDone();
         Assert.False(sound.Source.isPlaying);
         Assert.False(dad.GetComponent<CharacterIK>().isActiveIK);
-        Walk();
+        UnityHost.Run(1.1f);
         water.DadReached();
         water.WateringDone();
         water.WateringDone();
@@ -117,15 +114,14 @@ public class OutdoorTests : SceneTest
         skate.maxPitch = 2;
         Level(9, board);
         Begin();
+        body.velocity = At(0, 0, 1);
+        UnityHost.Frame(0.02f);
+        Assert.True(audio.mute);
         body.velocity = At(0, 0, 6);
         UnityHost.Frame(0.02f);
         Assert.Equal(1.5f, audio.pitch, 3);
         Assert.False(audio.mute);
-        body.velocity = At(0, 0, 1);
-        UnityHost.Frame(0.02f);
-        Assert.True(audio.mute);
 
-        body.velocity = At(0, 0, 6);
         quest.TaskComplete();
         UnityHost.Frame(0.02f);
         Assert.True(audio.mute);
