@@ -7,10 +7,9 @@ using UnityEngine;
 public class SmoothFollow : MonoBehaviour
 {
     public Transform target;
-    public float LerpDistance = 3.5f;
-    public float TargetDistance = 3.5f;
-    public float height = 0.6f;
-    public float lerpSpeed = 2f;
+    public float LerpDistance;
+    public float TargetDistance;
+    public float height;
 
     void LateUpdate()
     {
@@ -18,7 +17,7 @@ public class SmoothFollow : MonoBehaviour
         {
             return;
         }
-        LerpDistance += (TargetDistance - LerpDistance) * System.Math.Min(1f, Time.deltaTime * lerpSpeed);
+        LerpDistance += (TargetDistance - LerpDistance) * System.Math.Min(1f, Time.deltaTime * 2f);
         transform.position = target.position - target.forward * LerpDistance + Vector3.up * height;
         transform.LookAt(target);
     }

@@ -56,8 +56,8 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) => AngleAxis(y, 0, 1, 0) * AngleAxis(x, 1, 0, 0) * AngleAxis(z, 0, 0, 1);
         public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
 
-        // Faces along forward with no roll, world up kept up.
-        public static Quaternion LookRotation(Vector3 forward) =>
+        // Faces along forward with no roll, world up kept up; a zero forward gives identity, as in Unity.
+        public static Quaternion LookRotation(Vector3 forward) => forward.magnitude == 0 ? identity :
             Euler(-Degrees(Math.Asin(forward.y / forward.magnitude)), Degrees(Math.Atan2(forward.x, forward.z)), 0);
 
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
