@@ -11,7 +11,7 @@ public class DefendController : MonoBehaviour {
     public GameObject footBall;
     public Transform resetFootBallPos;
     public float footBallForceUp=1, footBallForceForward=1;
-    public int goalCount=3;
+    public int goalCount=0;
     public Transform goalKicker;
     public Transform[] movePoints;
     public float keeperMoveSmoothing=1;

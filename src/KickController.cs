@@ -11,7 +11,7 @@ public class KickController : MonoBehaviour {
     public GameObject footBall;
     public Transform resetFootBallPos;
     public float footBallForceUp = 1, footBallForceForward = 1;
-    public int goalCount = 3,sameDirChance=25;
+    public int goalCount = 0,sameDirChance=25;
     public Transform goalKeeper;
     public Transform[] movePoints;
     public float keeperMoveSmoothing = 1;

@@ -37,7 +37,6 @@ public class FootballTests : SceneTest
         kick.goalKeeper = keeper.transform;
         kick.movePoints = movePoints;
         kick.camTarget = Make("CamTarget").transform;
-        kick.goalCount = 0;
         kick.sameDirChance = 100;
         Level(3, kicker, Make("Defend", null, false));
         Begin();
@@ -94,7 +93,6 @@ public class FootballTests : SceneTest
         defend.goalKicker = shooter.transform;
         defend.movePoints = movePoints;
         defend.camTarget = Make("CamTarget").transform;
-        defend.goalCount = 0;
         Level(3, keeper, Make("Next", null, false));
         references.playerGoals = 3;
         Begin();
