@@ -22,15 +22,15 @@ public class MissionTypeWriterController : MonoBehaviour {
 		closeButton.SetActive (false);
 	}
 
-	public IEnumerator TypeWriter(string stringlevelText){
+	public IEnumerator TypeWriter(string levelText){
 		int idx = 0;
 		string printString = string.Empty;
 		// Empty text hides the panel and stops this coroutine instead of typing.
-		if(stringlevelText.Equals(string.Empty)){
+		if(levelText.Equals(string.Empty)){
 			onBtnClick ();
 		}
-		while (idx < stringlevelText.Length) {
-			printString += stringlevelText [idx++];
+		while (idx < levelText.Length) {
+			printString += levelText [idx++];
 			levelPrintText.text = printString;
 			// At 0.05 seconds per letter, 20 letters take one second.
 			yield return new WaitForSeconds (0.05f);
