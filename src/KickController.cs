@@ -159,8 +159,8 @@ public class KickController : MonoBehaviour {
                 }
                 else
                 {
-                    int sidcho = Random.Range(0, 2);
-                    if (sidcho == 0)
+                    int sideChoice = Random.Range(0, 2);
+                    if (sideChoice == 0)
                     {
                         moveKeeperIndex = 0;
                     }
